@@ -1,0 +1,520 @@
+using System;
+using System.Drawing;
+using System.Collections;
+using System.ComponentModel;
+using System.Windows.Forms;
+using System.IO;
+using System.Runtime.InteropServices;
+
+namespace ADSSUI
+{
+	public class EVBENIALogDrive
+	{
+		public	string		name;					// C: or C:\\, or some string
+		public	string		mediatype;				// for display
+		public	MEDIA_TYPE	mediatype_int;
+		public	string		caption;
+		public bool			isCustomFolder = false;
+		public EVBENIALogDrive(string aname, int amediatype)
+		{
+			mediatype_int	= (MEDIA_TYPE)amediatype;
+			name			= aname;
+			switch (mediatype_int)
+			{
+				case MEDIA_TYPE.FixedMedia:
+					mediatype = "HDD";
+					break;
+				case MEDIA_TYPE.RemovableMedia:
+					mediatype = "DVD/CD";
+					break;
+				case MEDIA_TYPE.Unknown:
+					mediatype = "Unknown";
+					break;
+				default:
+					mediatype = "Floppy";
+					break;
+			}
+		}
+		public override string ToString()
+		{
+			if (isCustomFolder)
+				return name + "   " + caption;
+			else
+				return name + "   " + caption;
+		}
+	}
+
+	public enum defaultSelectedDrive
+	{
+		firstHDD,
+		floppy,
+		firstRemovable,
+		custom
+	}
+
+	[Localizable(true)]
+	public class drvCombo : System.Windows.Forms.ComboBox
+	{
+
+		private System.Windows.Forms.ImageList images;
+ 
+		/// <summary>
+		/// Win32 
+		/// </summary>
+		[System.Runtime.InteropServices.DllImport("user32.dll")]
+		public static extern int SendMessage(IntPtr hwnd, int wMsg, IntPtr wParam, object lParam);
+
+		[System.Runtime.InteropServices.DllImport("user32")]
+		public static extern IntPtr GetWindowDC(IntPtr hWnd);
+
+		[System.Runtime.InteropServices.DllImport("user32")]
+		public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
+
+		public const int WM_ERASEBKGND	= 0x14;
+		public const int WM_PAINT		= 0x0F;
+		public const int WM_NC_PAINT	= 0x85;
+		public const int WM_PRINTCLIENT	= 0x0318;
+
+			
+		#region properties
+		private ArrayList						drivesList		= new ArrayList();
+
+		private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog1;
+
+		private string							customPath		= @"C:\";
+		private defaultSelectedDrive			startupSelected;
+		private bool							showImages		= false;
+		private Color							color1			= Color.Blue;
+		private Color							color2			= Color.LightYellow;
+		#endregion properties
+
+		#region init
+		private System.ComponentModel.IContainer components;
+
+		public drvCombo()
+		{
+			InitializeComponent();
+			init();
+		}
+		/// <summary>
+		/// Rebuilds the list from scratch: one row per logical drive, then the custom folder row,
+		/// then the "Select Custom..." row. drivesList, Items and images must stay index-aligned,
+		/// since drawing looks rows up by the same index.
+		/// </summary>
+		private void init()
+		{
+			int prevIndex = SelectedIndex;
+			Items.Clear();
+			drivesList.Clear();
+			images.Images.Clear();
+			ItemHeight	= 16;
+			string[] strDrives = Environment.GetLogicalDrives();
+			int index = 0;
+			foreach (string DriveLetter in strDrives)
+			{
+				SHFILEINFO shinfo = new SHFILEINFO();
+				// Get the type name
+				IntPtr res = Win32.SHGetFileInfo(DriveLetter, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), Win32.SHGFI_ICON|Win32.SHGFI_DISPLAYNAME|Win32.SHGFI_TYPENAME |Win32.SHGFI_SMALLICON);
+				string	caption			= shinfo.szDisplayName;
+				Icon	icon			= Icon.FromHandle(shinfo.hIcon);
+				images.Images.Add(icon);
+				// The running index is passed as the media type, so the first drive is Unknown,
+				// the next ones count up through MEDIA_TYPE, and DrawItem uses that same value as
+				// an image index.
+				EVBENIALogDrive opt	=	new EVBENIALogDrive(DriveLetter, index++);
+				opt.caption		= caption;
+				opt.isCustomFolder	= false;
+				drivesList.Add(opt);
+				Items.Add(opt.ToString());
+			}
+
+			// With nothing selected, the previous index becomes the last drive row, e.g. with
+			// three drives index is 3 and row 2 is chosen.
+			if (prevIndex == -1)
+				prevIndex	= index - 1; // set it to the last drive, when nothing is selected
+
+			EVBENIALogDrive opt1		= new EVBENIALogDrive(CustomPath, index++);
+			IntPtr resCust;
+			SHFILEINFO	shinfoCust	= new SHFILEINFO();
+			// A missing custom folder still gets an icon, taken from the system directory, so the
+			// image list keeps one image per row.
+			if (Directory.Exists(CustomPath))
+				resCust			= Win32.SHGetFileInfo(CustomPath, 0, ref shinfoCust, (uint)Marshal.SizeOf(shinfoCust), Win32.SHGFI_ICON|Win32.SHGFI_DISPLAYNAME|Win32.SHGFI_SMALLICON);
+			else
+				resCust			= Win32.SHGetFileInfo(Environment.SystemDirectory, 0, ref shinfoCust, (uint)Marshal.SizeOf(shinfoCust), Win32.SHGFI_ICON|Win32.SHGFI_DISPLAYNAME|Win32.SHGFI_SMALLICON);
+
+			Icon		iconCust	= Icon.FromHandle(shinfoCust.hIcon);
+			images.Images.Add(iconCust);
+			opt1.caption		= "";
+			opt1.isCustomFolder	= true;
+			drivesList.Add(opt1);
+			Items.Add(opt1.ToString());
+
+			// The empty name marks this row as the "Select Custom..." trigger; selection handling
+			// and drawing both test for the empty name.
+			opt1		= new EVBENIALogDrive("", (int)MEDIA_TYPE.FixedMedia);
+			opt1.caption		= "Select Custom...";
+			opt1.isCustomFolder	= true;
+			drivesList.Add(opt1);
+			Items.Add(opt1.ToString());
+
+			// Restores the selection after the rebuild, which raises selection changes again.
+			SelectedIndex		= prevIndex;
+		}
+
+		[BrowsableAttribute(false)]
+		public string selectedDrive
+		{
+			get
+			{
+				// The name gets a trailing backslash appended, so a drive name like C:\ comes back
+				// as C:\\.
+				if (SelectedIndex > -1 && drivesList.Count > 0)
+					return ((EVBENIALogDrive)drivesList[SelectedIndex]).name + "\\";
+				return null;
+			}
+		}
+		[BrowsableAttribute(false)]
+		public EVBENIALogDrive selectedDriveObj
+		{
+			get
+			{
+				if (SelectedIndex > -1 && drivesList.Count > 0)
+					return (EVBENIALogDrive)drivesList[SelectedIndex];
+				return null;
+			}
+		}
+		#endregion init
+		
+		#region properties
+		[CategoryAttribute("ADSSUI")]
+		[DescriptionAttribute("Defines path for custom path element.")]
+		public string CustomPath
+		{
+			get
+			{
+				return customPath;
+			}
+			// Setting the path rebuilds every row, so image handles are fetched again from the
+			// shell.
+			set
+			{
+				customPath	= value;
+				foreach (EVBENIALogDrive optVar in drivesList)
+				{
+					if (optVar.isCustomFolder)
+					{
+						optVar.name	= value;
+						break;
+					}
+				}
+				init();
+				Invalidate();
+			}
+		}
+
+		[CategoryAttribute("ADSSUI")]
+		[DescriptionAttribute("Defines selected drive when control creates.")]
+		public defaultSelectedDrive StartupSelected
+		{
+			get
+			{
+				return startupSelected;
+			}
+			set
+			{
+				startupSelected	= value;
+				drivesList.Clear();
+				Items.Clear();
+				init();
+				Invalidate();
+			}
+		}
+		#endregion properties
+
+		#region VisualStudio
+        /// <summary> 
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose( bool disposing )
+        {
+            if( disposing )
+            {
+                if(components != null)
+                {
+                    components.Dispose();
+                }
+            }
+            base.Dispose( disposing );
+        }
+		#region Designer generated code
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.components = new System.ComponentModel.Container();
+			this.images = new System.Windows.Forms.ImageList(this.components);
+			this.folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
+			// 
+			// images
+			// 
+			this.images.ImageSize = new System.Drawing.Size(16, 16);
+			this.images.TransparentColor = System.Drawing.Color.Transparent;
+			// 
+			// folderBrowserDialog1
+			// 
+			this.folderBrowserDialog1.Description = "Select Custom Folder Please";
+			this.folderBrowserDialog1.ShowNewFolderButton = false;
+			
+		}
+		#endregion Designer generated code
+		#endregion VisualStudio
+
+		#region paint
+
+		private void PaintFlatControlBorder(Control ctrl, Graphics g)
+		{
+			// Black, if focused and enabled, otherwise ControlDark
+			Rectangle borderRect = new Rectangle(0, 0, ctrl.Width, ctrl.Height);
+
+			// The border is drawn black only when the control is both focused and enabled.
+			if (!ctrl.Focused || !ctrl.Enabled )
+				ControlPaint.DrawBorder(g, borderRect, SystemColors.ControlDark, ButtonBorderStyle.Solid);
+			else
+				ControlPaint.DrawBorder(g, borderRect, Color.Black, ButtonBorderStyle.Solid);
+		}
+		public static void PaintFlatDropDown(Control ctrl, Graphics g)
+		{
+			// draw the dropdown button - do this every time, so the 
+			// button is in the correct state
+			Rectangle ddRect = new Rectangle(ctrl.Width-18, 0, 18, ctrl.Height);
+			ControlPaint.DrawComboButton(g, ddRect, ButtonState.Flat);
+		}
+
+
+		protected override void OnPaint(PaintEventArgs pe)
+		{
+			Graphics g = pe.Graphics;		
+			Pen p = new Pen(Enabled ? BackColor: SystemColors.Control, 2);
+			g.DrawRectangle(p, new Rectangle(2, 2, Width-3, Height-3));
+
+            PaintFlatDropDown(this, g);
+			PaintFlatControlBorder(this, g);
+
+		}
+		private void SendPrintClientMsg()
+		{
+			Graphics g = CreateGraphics();
+			IntPtr hdc = g.GetHdc();
+			SendMessage(Handle, WM_PRINTCLIENT, hdc, 0);
+			g.ReleaseHdc(hdc);
+			g.Dispose();
+
+		}
+		protected override void OnLostFocus(EventArgs e)
+		{
+			base.OnLostFocus (e);
+			Invalidate();
+		}
+		protected override void OnGotFocus(EventArgs e)
+		{
+			base.OnGotFocus (e);
+			Invalidate();
+		}
+		protected override void OnSelectedValueChanged(EventArgs e)
+		{
+ 
+			base.OnSelectedValueChanged (e);
+			Invalidate();
+		}
+
+		protected override void WndProc(ref Message m)
+		{
+			// Simple style keeps stock painting; other styles paint over the whole window DC,
+			// including the non-client area.
+			if (DropDownStyle == ComboBoxStyle.Simple)
+				base.WndProc (ref m);
+			else
+			{
+				IntPtr hdc = GetWindowDC(Handle);
+				Graphics g = Graphics.FromHdc(hdc);
+
+				switch(m.Msg)
+				{
+					// non-client area
+					case WM_NC_PAINT:
+						SendMessage(Handle, WM_ERASEBKGND, hdc, 0);
+						SendPrintClientMsg();
+						PaintFlatControlBorder(this, g);
+						// Returning 1 marks the non-client paint as handled, so the default frame
+						// is not drawn over the flat border.
+						m.Result = (IntPtr)1;
+
+						break;
+					
+					case WM_PAINT:
+					{
+						// The default paint runs first and the flat frame is drawn over it.
+						base.WndProc(ref m);
+						Pen p = new Pen(Enabled ? BackColor: SystemColors.Control, 2);
+
+						g.DrawRectangle(p, new Rectangle(2, 2, Width-3, Height-3));
+						PaintFlatDropDown(this, g);
+						PaintFlatControlBorder(this, g);
+
+						break;
+					}
+					default:
+						base.WndProc (ref m);
+						break;
+				}
+				// Each message takes and releases a window DC, even for messages that are only
+				// passed on.
+				ReleaseDC(m.HWnd, hdc);
+				g.Dispose();
+			}
+		}
+		#endregion paint
+		#region draw
+		protected override void OnDrawItem(DrawItemEventArgs e)
+		{
+			// The index
+			if (e.Index < 0)
+				return;
+			int index = e.Index;
+
+			EVBENIALogDrive opt = (EVBENIALogDrive)drivesList[index];
+
+			int medIndex	= 0;
+			switch (opt.mediatype_int)
+			{
+				case MEDIA_TYPE.FixedMedia:
+					medIndex		= 1; //HDD
+					break;
+				case MEDIA_TYPE.RemovableMedia:
+					medIndex		= 2; //RemovableMedia
+					break;
+				case MEDIA_TYPE.Unknown:
+					medIndex		= 3;
+					break;
+				default:
+					medIndex		= 0;
+					break;
+			}
+			if (opt.isCustomFolder)
+				medIndex	= 3;
+
+			// This overwrites the medIndex chosen above, so the image drawn is the one at the
+			// row's media type value.
+			medIndex			= (int)opt.mediatype_int	;
+
+			Brush br;
+			Brush brText			= null;
+			if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
+			{
+				brText = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, color1, color2, 10);
+				br		= SystemBrushes.HighlightText;
+				
+			}
+			else
+				br = SystemBrushes.ControlText;
+
+			e.DrawBackground();
+			
+			if (brText != null)
+				e.Graphics.FillRectangle(brText, e.Bounds);
+
+			
+			// The "Select Custom..." row has an empty name and is drawn without an icon.
+			if (opt.name != "")
+				e.Graphics.DrawImage(images.Images[medIndex], e.Bounds.Left, e.Bounds.Top, 16, 16);
+			// The text starts 16 pixels in to clear the icon slot and 2 pixels down.
+			e.Graphics.DrawString(opt.ToString(), Font, br, e.Bounds.Left + 16, e.Bounds.Top + 2);
+		}
+		#endregion draw
+		#region new
+		//---------------------------
+		// ShowImages
+		//---------------------------
+		public bool ShowImages
+		{
+			get
+			{
+				return showImages;
+			}
+			set
+			{
+				showImages = value;
+				// Turning images on switches to owner drawing and a drop-down list; turning them
+				// off changes neither back.
+				if (showImages)
+				{
+					DrawMode		= DrawMode.OwnerDrawFixed ;
+					DropDownStyle	= ComboBoxStyle.DropDownList ;
+					Invalidate();
+				}
+			}
+		}
+		//---------------------------
+		// Colors+
+		//---------------------------
+		[CategoryAttribute("Appearance")]
+		public Color SelectionColor1 
+		{
+			get
+			{
+				return color1;
+			}
+			set
+			{
+				color1 = value;
+				Invalidate();
+			}
+		}
+		//---------------------------
+		// Colors
+		//---------------------------
+		[CategoryAttribute("Appearance")]
+		public Color SelectionColor2 
+		{
+			get
+			{
+				return color2;
+			}
+			set
+			{
+				color2 = value;
+				Invalidate();
+			}
+		}
+
+		#endregion new
+
+		#region selectedIndex
+
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			// The trigger row always sits directly after the custom folder row, so the index minus
+			// one is the custom folder.
+			if (selectedDriveObj != null && selectedDriveObj.name == "")
+			{
+				if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+				{
+					((EVBENIALogDrive)drivesList[SelectedIndex-1]).name = folderBrowserDialog1.SelectedPath;
+					customPath	= folderBrowserDialog1.SelectedPath;
+					// Selection moves back to the custom row whether the dialog is accepted or
+					// cancelled, which raises this handler again for that row.
+					SelectedIndex	= SelectedIndex - 1;
+					// Rebuild so the custom row gets the icon of the newly chosen folder.
+					init();
+				}
+				else
+					SelectedIndex	= SelectedIndex - 1;
+			}
+			base.OnSelectedIndexChanged (e);
+		}
+		#endregion selectedIndex
+	}
+}
