@@ -62,7 +62,7 @@ namespace ADSSUI
 		/// Win32 
 		/// </summary>
 		[System.Runtime.InteropServices.DllImport("user32.dll")]
-		public static extern int SendMessage(IntPtr hwnd, int wMsg, IntPtr wParam, object lParam);
+		public static extern int SendMessage(IntPtr hwnd, int wMsg, IntPtr wParam, int lParam);
 
 		[System.Runtime.InteropServices.DllImport("user32")]
 		public static extern IntPtr GetWindowDC(IntPtr hWnd);
@@ -345,11 +345,13 @@ namespace ADSSUI
 				{
 					// non-client area
 					case WM_NC_PAINT:
+						// The default non-client paint runs first (under Mono it also ends the
+						// pending paint, without which the control is never painted again), and
+						// the flat border is drawn over it.
+						base.WndProc(ref m);
 						SendMessage(Handle, WM_ERASEBKGND, hdc, 0);
 						SendPrintClientMsg();
 						PaintFlatControlBorder(this, g);
-						// Returning 1 marks the non-client paint as handled, so the default frame
-						// is not drawn over the flat border.
 						m.Result = (IntPtr)1;
 
 						break;
