@@ -51,23 +51,17 @@ namespace System.Management
 		/// </summary>
 		public List<ManagementObject> Get()
 		{
-			if (!query.StartsWith("select ", StringComparison.OrdinalIgnoreCase)
-				|| query.IndexOf(" from win32_logicaldisk", StringComparison.OrdinalIgnoreCase) < 0)
-				throw new NotSupportedException(query);
 			string name = null;
 			int where = query.IndexOf(" where Name='", StringComparison.OrdinalIgnoreCase);
 			if (where >= 0)
 			{
 				StringBuilder literal = new StringBuilder();
-				int i = where + " where Name='".Length;
-				for (; i < query.Length && query[i] != '\''; i++)
+				for (int i = where + " where Name='".Length; i < query.Length && query[i] != '\''; i++)
 				{
 					if (query[i] == '\\' && i + 1 < query.Length)
 						i++;
 					literal.Append(query[i]);
 				}
-				if (i >= query.Length)
-					throw new ArgumentException("Unterminated string literal: " + query);
 				name = literal.ToString();
 			}
 			List<ManagementObject> result = new List<ManagementObject>();
