@@ -6,10 +6,10 @@
 #define SHGFI_ICON        0x100
 #define SHGFI_DISPLAYNAME 0x200
 
-/* Laid out as ADSSUI's SHFILEINFO.cs marshals it. */
+/* Laid out as Windows' own SHFILEINFO: a pointer-sized icon handle, then a 32-bit icon index. */
 typedef struct {
 	void *hIcon;
-	intptr_t iIcon;
+	int32_t iIcon;
 	uint32_t dwAttributes;
 	char szDisplayName[260];
 	char szTypeName[80];

@@ -1,4 +1,4 @@
-/* Stand-in for Windows' user32.dll, built as libuser32.so for Mono: the three functions that
+/* Stand-in for Windows' user32.dll, built as libuser32.so for Mono: the four functions that
  * drvCombo calls. Under Mono's X11 driver a window handle is an X window and an HDC is a
  * libgdiplus Graphics, so GetWindowDC hands back a Graphics that draws on the window. */
 #include <X11/Xlib.h>
@@ -59,4 +59,10 @@ int ReleaseDC(void *hwnd, void *hdc)
 int SendMessage(void *hwnd, int message, void *wParam, int lParam)
 {
 	return 0;
+}
+
+/* The shell32 stand-in's icon handles are libgdiplus bitmaps. */
+int DestroyIcon(void *hicon)
+{
+	return GdipDisposeImage(hicon) == 0;
 }

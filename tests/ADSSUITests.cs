@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using ADSSUI;
@@ -27,6 +28,9 @@ namespace Tests
 				combo.CustomPath = "/tmp";
 				Assert.Equal("/tmp   ", combo.Items[drives.Length]);
 				Assert.Equal(drives.Length - 1, combo.SelectedIndex);
+
+				combo.StartupSelected = defaultSelectedDrive.custom;
+				Assert.Equal(drives.Length, combo.SelectedIndex);
 			}
 		}
 
@@ -78,14 +82,18 @@ namespace Tests
 		}
 
 		[Fact]
-		public void A4_the_button_paints_Color1_to_Color2_and_repaints_when_they_change()
+		public void A4_the_button_paints_Color1_to_Color2_under_its_text_and_repaints_when_they_change()
 		{
 			evbeniaButton button = new evbeniaButton();
 			button.Size = new Size(100, 40);
+			button.Text = "WWW";
+			button.Font = new Font(FontFamily.GenericSansSerif, 16, FontStyle.Bold);
+			button.ForeColor = Color.Red;
 			using (Host.Show(button))
 			{
 				Host.Near(Color.LightGreen, Host.ScreenPixel(button, 0, 0));
 				Host.Near(Color.DarkBlue, Host.ScreenPixel(button, 99, 39));
+				Assert.Contains(Enumerable.Range(10, 80).Select(x => Host.ScreenPixel(button, x, 20)), c => c.R > 180 && c.G < 80 && c.B < 80);
 
 				button.Color1 = Color.Red;
 				Host.Pump();

@@ -326,7 +326,7 @@ F3_32M_512 =25,
 
                 foreach (ManagementObject disk in searcher.Get())
                 {
-                    LD = new EVBENIALogDrive(disk["Name"].ToString(), Convert.ToInt32(disk["MediaType"].ToString()));
+                    LD = new EVBENIALogDrive(disk["Name"].ToString(), Convert.ToInt32(disk["MediaType"]));
                     if (disk["VolumeName"] != null) LD.caption = (disk["VolumeName"].ToString());
                     else LD.caption = LD.mediatype;
 
@@ -415,9 +415,8 @@ F3_32M_512 =25,
             //List local drives
             foreach (ManagementObject disk in searcher.Get())
             {
-                // MediaType is read through ToString, so a drive that reports no MediaType would
-                // throw here and stop the listing.
-                tempType = Convert.ToInt32(disk["MediaType"].ToString());
+                // A drive that reports no MediaType (a network drive) converts to 0, Unknown.
+                tempType = Convert.ToInt32(disk["MediaType"]);
                 localDrive = new EVBENIALogDrive(disk["Name"].ToString(), tempType);
                 if (disk["VolumeName"] != null) localDrive.caption = (disk["VolumeName"].ToString());
                 else localDrive.caption = localDrive.mediatype;

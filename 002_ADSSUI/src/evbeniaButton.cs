@@ -38,8 +38,8 @@ namespace ADSSUI
 		}
 
 		/// <summary>
-		/// The gradient is filled after base.OnPaint, so it covers whatever the base button drew,
-		/// including its text.
+		/// The gradient is filled after base.OnPaint, so it covers whatever the base button drew;
+		/// the text is then drawn again, centred, over the gradient.
 		/// </summary>
 		protected override void OnPaint(PaintEventArgs pe)
 		{
@@ -49,6 +49,8 @@ namespace ADSSUI
 				Color1, Color2, 45);
 			pe.Graphics.FillRectangle(br, ClientRectangle); 
 			br.Dispose();
+			TextRenderer.DrawText(pe.Graphics, Text, Font, ClientRectangle, ForeColor,
+				TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
 		}
 		/// <summary>
 		/// Setting either colour repaints the button at once.

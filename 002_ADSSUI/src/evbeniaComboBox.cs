@@ -70,6 +70,9 @@ namespace ADSSUI
 		[System.Runtime.InteropServices.DllImport("user32")]
 		public static extern int ReleaseDC(IntPtr hWnd, IntPtr hDC);
 
+		[System.Runtime.InteropServices.DllImport("user32")]
+		public static extern bool DestroyIcon(IntPtr hIcon);
+
 		public const int WM_ERASEBKGND	= 0x14;
 		public const int WM_PAINT		= 0x0F;
 		public const int WM_NC_PAINT	= 0x85;
@@ -110,6 +113,7 @@ namespace ADSSUI
 			ItemHeight	= 16;
 			string[] strDrives = Environment.GetLogicalDrives();
 			int index = 0;
+			int startIndex = -1;
 			foreach (string DriveLetter in strDrives)
 			{
 				SHFILEINFO shinfo = new SHFILEINFO();
@@ -118,6 +122,8 @@ namespace ADSSUI
 				string	caption			= shinfo.szDisplayName;
 				Icon	icon			= Icon.FromHandle(shinfo.hIcon);
 				images.Images.Add(icon);
+				// The image list keeps its own copy, so the shell's icon handle is released.
+				DestroyIcon(shinfo.hIcon);
 				// The running index is passed as the media type, so the first drive is Unknown,
 				// the next ones count up through MEDIA_TYPE, and DrawItem uses that same value as
 				// an image index.
@@ -126,12 +132,18 @@ namespace ADSSUI
 				opt.isCustomFolder	= false;
 				drivesList.Add(opt);
 				Items.Add(opt.ToString());
+				// The first drive of the StartupSelected kind; floppy takes the first drive.
+				DriveType type	= new DriveInfo(DriveLetter).DriveType;
+				if (startIndex == -1 && (startupSelected == defaultSelectedDrive.floppy
+					|| (startupSelected == defaultSelectedDrive.firstHDD && type == DriveType.Fixed)
+					|| (startupSelected == defaultSelectedDrive.firstRemovable && (type == DriveType.Removable || type == DriveType.CDRom))))
+					startIndex	= index - 1;
 			}
 
-			// With nothing selected, the previous index becomes the last drive row, e.g. with
-			// three drives index is 3 and row 2 is chosen.
+			// With nothing selected, StartupSelected chooses the row: the custom row, or the drive
+			// found above, else the last drive row (with three drives index is 3 and row 2 is chosen).
 			if (prevIndex == -1)
-				prevIndex	= index - 1; // set it to the last drive, when nothing is selected
+				prevIndex	= startupSelected == defaultSelectedDrive.custom ? index : (startIndex != -1 ? startIndex : index - 1);
 
 			EVBENIALogDrive opt1		= new EVBENIALogDrive(CustomPath, index++);
 			IntPtr resCust;
@@ -145,6 +157,7 @@ namespace ADSSUI
 
 			Icon		iconCust	= Icon.FromHandle(shinfoCust.hIcon);
 			images.Images.Add(iconCust);
+			DestroyIcon(shinfoCust.hIcon);
 			opt1.caption		= "";
 			opt1.isCustomFolder	= true;
 			drivesList.Add(opt1);
@@ -167,10 +180,10 @@ namespace ADSSUI
 		{
 			get
 			{
-				// The name gets a trailing backslash appended, so a drive name like C:\ comes back
-				// as C:\\.
+				// The name ends in one backslash, whether or not it had one, so C: and C:\ both
+				// come back as C:\.
 				if (SelectedIndex > -1 && drivesList.Count > 0)
-					return ((EVBENIALogDrive)drivesList[SelectedIndex]).name + "\\";
+					return ((EVBENIALogDrive)drivesList[SelectedIndex]).name.TrimEnd('\\') + "\\";
 				return null;
 			}
 		}
@@ -299,6 +312,7 @@ namespace ADSSUI
 			Graphics g = pe.Graphics;		
 			Pen p = new Pen(Enabled ? BackColor: SystemColors.Control, 2);
 			g.DrawRectangle(p, new Rectangle(2, 2, Width-3, Height-3));
+			p.Dispose();
 
             PaintFlatDropDown(this, g);
 			PaintFlatControlBorder(this, g);
@@ -363,6 +377,7 @@ namespace ADSSUI
 						Pen p = new Pen(Enabled ? BackColor: SystemColors.Control, 2);
 
 						g.DrawRectangle(p, new Rectangle(2, 2, Width-3, Height-3));
+						p.Dispose();
 						PaintFlatDropDown(this, g);
 						PaintFlatControlBorder(this, g);
 
@@ -426,7 +441,10 @@ namespace ADSSUI
 			e.DrawBackground();
 			
 			if (brText != null)
+			{
 				e.Graphics.FillRectangle(brText, e.Bounds);
+				brText.Dispose();
+			}
 
 			
 			// The "Select Custom..." row has an empty name and is drawn without an icon.
