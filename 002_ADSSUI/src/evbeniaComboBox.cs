@@ -113,7 +113,6 @@ namespace ADSSUI
 			ItemHeight	= 16;
 			string[] strDrives = Environment.GetLogicalDrives();
 			int index = 0;
-			int startIndex = -1;
 			foreach (string DriveLetter in strDrives)
 			{
 				SHFILEINFO shinfo = new SHFILEINFO();
@@ -132,18 +131,23 @@ namespace ADSSUI
 				opt.isCustomFolder	= false;
 				drivesList.Add(opt);
 				Items.Add(opt.ToString());
-				// The first drive of the StartupSelected kind; floppy takes the first drive.
-				DriveType type	= new DriveInfo(DriveLetter).DriveType;
-				if (startIndex == -1 && (startupSelected == defaultSelectedDrive.floppy
-					|| (startupSelected == defaultSelectedDrive.firstHDD && type == DriveType.Fixed)
-					|| (startupSelected == defaultSelectedDrive.firstRemovable && (type == DriveType.Removable || type == DriveType.CDRom))))
-					startIndex	= index - 1;
 			}
 
-			// With nothing selected, StartupSelected chooses the row: the custom row, or the drive
-			// found above, else the last drive row (with three drives index is 3 and row 2 is chosen).
+			// With nothing selected, StartupSelected chooses the row: the custom row, or the first
+			// drive of its kind (floppy takes the first drive), else the last drive row (with three
+			// drives index is 3 and row 2 is chosen).
 			if (prevIndex == -1)
-				prevIndex	= startupSelected == defaultSelectedDrive.custom ? index : (startIndex != -1 ? startIndex : index - 1);
+			{
+				prevIndex	= startupSelected == defaultSelectedDrive.custom ? index : Array.FindIndex(strDrives, drive =>
+				{
+					DriveType type	= new DriveInfo(drive).DriveType;
+					return startupSelected == defaultSelectedDrive.floppy
+						|| (startupSelected == defaultSelectedDrive.firstHDD && type == DriveType.Fixed)
+						|| (startupSelected == defaultSelectedDrive.firstRemovable && (type == DriveType.Removable || type == DriveType.CDRom));
+				});
+				if (prevIndex == -1)
+					prevIndex	= index - 1;
+			}
 
 			EVBENIALogDrive opt1		= new EVBENIALogDrive(CustomPath, index++);
 			IntPtr resCust;
