@@ -256,14 +256,13 @@ F3_32M_512 =25,
         private void DrivesCmbBx_DrawItem(object sender, System.Windows.Forms.DrawItemEventArgs e)
         {
             if (e.Index < 0) return;
-            int nIndex = e.Index;
             // drivesList is also the DataSource, so the item index maps straight onto the list;
             // the draw code relies on both holding the same entries in the same order.
-            EVBENIALogDrive i = (EVBENIALogDrive)this.drivesList[nIndex];
+            EVBENIALogDrive drive = (EVBENIALogDrive)this.drivesList[e.Index];
             int nImageIndex = 0;
             // Image 1 is used for fixed and unknown drives, image 2 for removable, and image 0 for
             // every other media type, so imageList1 must hold at least three images.
-            switch (i.mediatype_int)
+            switch (drive.mediatype_int)
             {
                 case EVBENIADrivesComboBox.MEDIA_TYPE.FixedMedia:
                     nImageIndex = 1;
@@ -297,7 +296,7 @@ F3_32M_512 =25,
             // Draw the image of the item at the left edge of the bounding rectangle
             e.Graphics.DrawImage(this.imageList1.Images[nImageIndex], e.Bounds.Left, e.Bounds.Top, 16, 16);
             // Draw the text of the item to the right of the image
-            e.Graphics.DrawString(i.ToString(), this.Font, objTextBrush, e.Bounds.Left + 16, e.Bounds.Top + 2);
+            e.Graphics.DrawString(drive.ToString(), this.Font, objTextBrush, e.Bounds.Left + 16, e.Bounds.Top + 2);
         }
 
         private void DrivesCmbBx_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -322,18 +321,18 @@ F3_32M_512 =25,
                 // end the literal early.
                 string wmiQuery = "select Name,MediaType,VolumeName from win32_logicaldisk where Name='" + ((EVBENIALogDrive)drivesList[DrivesCmbBx.SelectedIndex]).name.Replace("\\", "\\\\").Replace("'", "\\'") + "'";
                 ManagementObjectSearcher searcher = new ManagementObjectSearcher(wmiQuery);
-                EVBENIALogDrive LD;
+                EVBENIALogDrive drive;
 
                 foreach (ManagementObject disk in searcher.Get())
                 {
-                    LD = new EVBENIALogDrive(disk["Name"].ToString(), Convert.ToInt32(disk["MediaType"]));
-                    if (disk["VolumeName"] != null) LD.caption = (disk["VolumeName"].ToString());
-                    else LD.caption = LD.mediatype;
+                    drive = new EVBENIALogDrive(disk["Name"].ToString(), Convert.ToInt32(disk["MediaType"]));
+                    if (disk["VolumeName"] != null) drive.caption = (disk["VolumeName"].ToString());
+                    else drive.caption = drive.mediatype;
 
                     // The freshly queried drive replaces the old entry in place, so its position
                     // and the combo index stay the same while its volume label and media type are
                     // refreshed.
-                    drivesList[DrivesCmbBx.SelectedIndex] = LD;
+                    drivesList[DrivesCmbBx.SelectedIndex] = drive;
 
                 }
 
@@ -376,10 +375,10 @@ F3_32M_512 =25,
                 // The new path is copied onto the custom entry as well, so selectedDrive and
                 // ToString reflect it.
                 customPath = value;
-                foreach (EVBENIALogDrive i in drivesList)
+                foreach (EVBENIALogDrive drive in drivesList)
                 {
-                    if (i.isCustomFolder == true)
-                        i.name = value;
+                    if (drive.isCustomFolder == true)
+                        drive.name = value;
                 }
             }
         }
@@ -409,38 +408,36 @@ F3_32M_512 =25,
            
             string wmiQuery = "select * from win32_logicaldisk";
             ManagementObjectSearcher searcher = new ManagementObjectSearcher(wmiQuery);
-            int tempType;
             EVBENIALogDrive localDrive;
 
             //List local drives
             foreach (ManagementObject disk in searcher.Get())
             {
                 // A drive that reports no MediaType (a network drive) converts to 0, Unknown.
-                tempType = Convert.ToInt32(disk["MediaType"]);
-                localDrive = new EVBENIALogDrive(disk["Name"].ToString(), tempType);
+                localDrive = new EVBENIALogDrive(disk["Name"].ToString(), Convert.ToInt32(disk["MediaType"]));
                 if (disk["VolumeName"] != null) localDrive.caption = (disk["VolumeName"].ToString());
                 else localDrive.caption = localDrive.mediatype;
                 drivesList.Add(localDrive);
 
             }
 
-            //Custome Folder...
-            EVBENIALogDrive CustomeFolder = new EVBENIALogDrive(this.CustomPath, (int)MEDIA_TYPE.FixedMedia);
-            CustomeFolder.caption = "Custom...";
-            CustomeFolder.isCustomFolder = true;
-            this.drivesList.Add(CustomeFolder);
+            //Custom Folder...
+            EVBENIALogDrive customFolder = new EVBENIALogDrive(this.CustomPath, (int)MEDIA_TYPE.FixedMedia);
+            customFolder.caption = "Custom...";
+            customFolder.isCustomFolder = true;
+            this.drivesList.Add(customFolder);
 
-            //Default Selected Dirve
+            //Default Selected Drive
             int selectedindex = 0;
             bool foundmatch = false;
             // Entries are scanned in WMI order, and the index of the first one matching
             // StartupSelected is taken.
-            foreach (EVBENIALogDrive i in drivesList)
+            foreach (EVBENIALogDrive drive in drivesList)
             {
                 switch (this.StartupSelected)
                 {
                     case (defaultSelectedDrive.firstHDD):
-                        if (i.mediatype_int == MEDIA_TYPE.FixedMedia)
+                        if (drive.mediatype_int == MEDIA_TYPE.FixedMedia)
                             foundmatch = true;
                             break;
                     // Every entry matches for this choice, so the first entry in the list is
@@ -449,11 +446,11 @@ F3_32M_512 =25,
                             foundmatch = true;
                             break;
                     case (defaultSelectedDrive.firstRemovable):
-                       if (i.mediatype_int == MEDIA_TYPE.RemovableMedia)
+                       if (drive.mediatype_int == MEDIA_TYPE.RemovableMedia)
                             foundmatch = true;
                              break;
                     case (defaultSelectedDrive.custom):
-                        if (i.isCustomFolder == true)
+                        if (drive.isCustomFolder == true)
                         foundmatch = true;
                         break;              
                 }
