@@ -37,10 +37,7 @@ namespace ADSSUI
 		}
 		public override string ToString()
 		{
-			if (isCustomFolder)
-				return name + "   " + caption;
-			else
-				return name + "   " + caption;
+			return name + "   " + caption;
 		}
 	}
 
@@ -117,7 +114,7 @@ namespace ADSSUI
 			{
 				SHFILEINFO shinfo = new SHFILEINFO();
 				// Get the type name
-				IntPtr res = Win32.SHGetFileInfo(DriveLetter, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), Win32.SHGFI_ICON|Win32.SHGFI_DISPLAYNAME|Win32.SHGFI_TYPENAME |Win32.SHGFI_SMALLICON);
+				Win32.SHGetFileInfo(DriveLetter, 0, ref shinfo, (uint)Marshal.SizeOf(shinfo), Win32.SHGFI_ICON|Win32.SHGFI_DISPLAYNAME|Win32.SHGFI_TYPENAME |Win32.SHGFI_SMALLICON);
 				string	caption			= shinfo.szDisplayName;
 				Icon	icon			= Icon.FromHandle(shinfo.hIcon);
 				images.Images.Add(icon);
@@ -126,11 +123,11 @@ namespace ADSSUI
 				// The running index is passed as the media type, so the first drive is Unknown,
 				// the next ones count up through MEDIA_TYPE, and DrawItem uses that same value as
 				// an image index.
-				EVBENIALogDrive opt	=	new EVBENIALogDrive(DriveLetter, index++);
-				opt.caption		= caption;
-				opt.isCustomFolder	= false;
-				drivesList.Add(opt);
-				Items.Add(opt.ToString());
+				EVBENIALogDrive drive	=	new EVBENIALogDrive(DriveLetter, index++);
+				drive.caption		= caption;
+				drive.isCustomFolder	= false;
+				drivesList.Add(drive);
+				Items.Add(drive.ToString());
 			}
 
 			// With nothing selected, StartupSelected chooses the row: the custom row, or the first
@@ -149,31 +146,30 @@ namespace ADSSUI
 					prevIndex	= index - 1;
 			}
 
-			EVBENIALogDrive opt1		= new EVBENIALogDrive(CustomPath, index++);
-			IntPtr resCust;
+			EVBENIALogDrive customDrive		= new EVBENIALogDrive(CustomPath, index++);
 			SHFILEINFO	shinfoCust	= new SHFILEINFO();
 			// A missing custom folder still gets an icon, taken from the system directory, so the
 			// image list keeps one image per row.
 			if (Directory.Exists(CustomPath))
-				resCust			= Win32.SHGetFileInfo(CustomPath, 0, ref shinfoCust, (uint)Marshal.SizeOf(shinfoCust), Win32.SHGFI_ICON|Win32.SHGFI_DISPLAYNAME|Win32.SHGFI_SMALLICON);
+				Win32.SHGetFileInfo(CustomPath, 0, ref shinfoCust, (uint)Marshal.SizeOf(shinfoCust), Win32.SHGFI_ICON|Win32.SHGFI_DISPLAYNAME|Win32.SHGFI_SMALLICON);
 			else
-				resCust			= Win32.SHGetFileInfo(Environment.SystemDirectory, 0, ref shinfoCust, (uint)Marshal.SizeOf(shinfoCust), Win32.SHGFI_ICON|Win32.SHGFI_DISPLAYNAME|Win32.SHGFI_SMALLICON);
+				Win32.SHGetFileInfo(Environment.SystemDirectory, 0, ref shinfoCust, (uint)Marshal.SizeOf(shinfoCust), Win32.SHGFI_ICON|Win32.SHGFI_DISPLAYNAME|Win32.SHGFI_SMALLICON);
 
 			Icon		iconCust	= Icon.FromHandle(shinfoCust.hIcon);
 			images.Images.Add(iconCust);
 			DestroyIcon(shinfoCust.hIcon);
-			opt1.caption		= "";
-			opt1.isCustomFolder	= true;
-			drivesList.Add(opt1);
-			Items.Add(opt1.ToString());
+			customDrive.caption		= "";
+			customDrive.isCustomFolder	= true;
+			drivesList.Add(customDrive);
+			Items.Add(customDrive.ToString());
 
 			// The empty name marks this row as the "Select Custom..." trigger; selection handling
 			// and drawing both test for the empty name.
-			opt1		= new EVBENIALogDrive("", (int)MEDIA_TYPE.FixedMedia);
-			opt1.caption		= "Select Custom...";
-			opt1.isCustomFolder	= true;
-			drivesList.Add(opt1);
-			Items.Add(opt1.ToString());
+			customDrive		= new EVBENIALogDrive("", (int)MEDIA_TYPE.FixedMedia);
+			customDrive.caption		= "Select Custom...";
+			customDrive.isCustomFolder	= true;
+			drivesList.Add(customDrive);
+			Items.Add(customDrive.ToString());
 
 			// Restores the selection after the rebuild, which raises selection changes again.
 			SelectedIndex		= prevIndex;
@@ -217,11 +213,11 @@ namespace ADSSUI
 			set
 			{
 				customPath	= value;
-				foreach (EVBENIALogDrive optVar in drivesList)
+				foreach (EVBENIALogDrive drive in drivesList)
 				{
-					if (optVar.isCustomFolder)
+					if (drive.isCustomFolder)
 					{
-						optVar.name	= value;
+						drive.name	= value;
 						break;
 					}
 				}
@@ -404,12 +400,11 @@ namespace ADSSUI
 			// The index
 			if (e.Index < 0)
 				return;
-			int index = e.Index;
 
-			EVBENIALogDrive opt = (EVBENIALogDrive)drivesList[index];
+			EVBENIALogDrive drive = (EVBENIALogDrive)drivesList[e.Index];
 
 			int medIndex	= 0;
-			switch (opt.mediatype_int)
+			switch (drive.mediatype_int)
 			{
 				case MEDIA_TYPE.FixedMedia:
 					medIndex		= 1; //HDD
@@ -424,38 +419,38 @@ namespace ADSSUI
 					medIndex		= 0;
 					break;
 			}
-			if (opt.isCustomFolder)
+			if (drive.isCustomFolder)
 				medIndex	= 3;
 
 			// This overwrites the medIndex chosen above, so the image drawn is the one at the
 			// row's media type value.
-			medIndex			= (int)opt.mediatype_int	;
+			medIndex			= (int)drive.mediatype_int	;
 
-			Brush br;
-			Brush brText			= null;
+			Brush brText;
+			Brush brSelection			= null;
 			if ((e.State & DrawItemState.Selected) == DrawItemState.Selected)
 			{
-				brText = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, color1, color2, 10);
-				br		= SystemBrushes.HighlightText;
+				brSelection = new System.Drawing.Drawing2D.LinearGradientBrush(e.Bounds, color1, color2, 10);
+				brText		= SystemBrushes.HighlightText;
 				
 			}
 			else
-				br = SystemBrushes.ControlText;
+				brText = SystemBrushes.ControlText;
 
 			e.DrawBackground();
 			
-			if (brText != null)
+			if (brSelection != null)
 			{
-				e.Graphics.FillRectangle(brText, e.Bounds);
-				brText.Dispose();
+				e.Graphics.FillRectangle(brSelection, e.Bounds);
+				brSelection.Dispose();
 			}
 
 			
 			// The "Select Custom..." row has an empty name and is drawn without an icon.
-			if (opt.name != "")
+			if (drive.name != "")
 				e.Graphics.DrawImage(images.Images[medIndex], e.Bounds.Left, e.Bounds.Top, 16, 16);
 			// The text starts 16 pixels in to clear the icon slot and 2 pixels down.
-			e.Graphics.DrawString(opt.ToString(), Font, br, e.Bounds.Left + 16, e.Bounds.Top + 2);
+			e.Graphics.DrawString(drive.ToString(), Font, brText, e.Bounds.Left + 16, e.Bounds.Top + 2);
 		}
 		#endregion draw
 		#region new
