@@ -135,9 +135,9 @@ namespace ADSSUI
 			// drives index is 3 and row 2 is chosen).
 			if (prevIndex == -1)
 			{
-				prevIndex	= startupSelected == defaultSelectedDrive.custom ? index : Array.FindIndex(strDrives, drive =>
+				prevIndex	= startupSelected == defaultSelectedDrive.custom ? index : Array.FindIndex(strDrives, driveName =>
 				{
-					DriveType type	= new DriveInfo(drive).DriveType;
+					DriveType type	= new DriveInfo(driveName).DriveType;
 					return startupSelected == defaultSelectedDrive.floppy
 						|| (startupSelected == defaultSelectedDrive.firstHDD && type == DriveType.Fixed)
 						|| (startupSelected == defaultSelectedDrive.firstRemovable && (type == DriveType.Removable || type == DriveType.CDRom));
